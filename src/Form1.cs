@@ -14,7 +14,8 @@ namespace oledb_access
 		public Form1() : base() {
 			//This call is required by the Windows Form Designer.
 			InitializeComponent();
-
+			// Bound from the start: Mono's DataGrid throws when the focus leaves a grid with no data source.
+			DataGrid1.DataSource = new DataTable();
 		}
 
 		//Form overrides dispose to clean up the component list.
