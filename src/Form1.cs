@@ -129,9 +129,10 @@ namespace oledb_access
 
 		private void OpenAccessFile(string strConnection, string strCommand)
 		{
+			OleDbConnection objConnection = null;
 			try {
 				// Open the connection
-				OleDbConnection objConnection = new OleDbConnection(strConnection);
+				objConnection = new OleDbConnection(strConnection);
 				objConnection.Open();
 
 				// Handle the Sql command
@@ -150,10 +151,7 @@ namespace oledb_access
 				// returns; the name must match the one passed to Fill.
 				DataGrid1.DataSource = objDataSet.Tables["Table1"];
 
-				// Close the connection
-				objConnection.Close() ;
-				// These are reached only when every step succeeds; an exception jumps to the catch
-				// and leaves the connection open.
+				// These are reached only when every step succeeds; the connection is closed below on every path.
 				objCommand.Dispose();
 				objAdapter.Dispose();
 				objDataSet.Dispose();
@@ -162,6 +160,11 @@ namespace oledb_access
 				// Only the message is shown; the exception type and stack trace are not reported.
 				var sMsg = Ex.Message;
 				Interaction.MsgBox(sMsg, MsgBoxStyle.OkOnly, null);
+			} finally {
+				// Close the connection
+				if (objConnection != null) {
+					objConnection.Close() ;
+				}
 			}
 		}
 	}
