@@ -130,16 +130,18 @@ namespace oledb_access
 		private void OpenAccessFile(string strConnection, string strCommand)
 		{
 			OleDbConnection objConnection = null;
+			OleDbCommand objCommand = null;
+			OleDbDataAdapter objAdapter = null;
 			try {
 				// Open the connection
 				objConnection = new OleDbConnection(strConnection);
 				objConnection.Open();
 
 				// Handle the Sql command
-				OleDbCommand objCommand = new OleDbCommand(strCommand, objConnection);
+				objCommand = new OleDbCommand(strCommand, objConnection);
 
 				// Control Adapter
-				OleDbDataAdapter objAdapter = new OleDbDataAdapter(objCommand);
+				objAdapter = new OleDbDataAdapter(objCommand);
 
 				// Create the sql and take a records set
 				DataSet objDataSet = new DataSet();
@@ -151,9 +153,6 @@ namespace oledb_access
 				// returns; the name must match the one passed to Fill.
 				DataGrid1.DataSource = objDataSet.Tables["Table1"];
 
-				// These are reached only when every step succeeds; the connection is closed below on every path.
-				objCommand.Dispose();
-				objAdapter.Dispose();
 				objDataSet.Dispose();
 
 			} catch (Exception Ex) {
@@ -161,7 +160,13 @@ namespace oledb_access
 				var sMsg = Ex.Message;
 				Interaction.MsgBox(sMsg, MsgBoxStyle.OkOnly, null);
 			} finally {
-				// Close the connection
+				// Dispose the command and the adapter, and close the connection, on every path
+				if (objCommand != null) {
+					objCommand.Dispose();
+				}
+				if (objAdapter != null) {
+					objAdapter.Dispose();
+				}
 				if (objConnection != null) {
 					objConnection.Close() ;
 				}
