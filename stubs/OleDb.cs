@@ -75,7 +75,7 @@ namespace System.Data.OleDb
 			for (int i = 2; i < sLines.Length - 1; i++) {
 				objTable.Rows.Add(sLines[i].Split('\t'));
 			}
-			return sLines.Length - 3;
+			return objTable.Rows.Count;
 		}
 
 		public void Dispose() {
