@@ -157,8 +157,7 @@ namespace oledb_access
 
 			} catch (Exception Ex) {
 				// Only the message is shown; the exception type and stack trace are not reported.
-				var sMsg = Ex.Message;
-				Interaction.MsgBox(sMsg, MsgBoxStyle.OkOnly, null);
+				Interaction.MsgBox(Ex.Message, MsgBoxStyle.OkOnly, null);
 			} finally {
 				// Dispose the command and the adapter, and close the connection, on every path
 				if (objCommand != null) {
