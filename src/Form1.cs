@@ -96,11 +96,7 @@ namespace oledb_access
 			}
 			set
 			{
-				if (_DataGrid1 != null) {
-				}
 				_DataGrid1 = value;
-				if (_DataGrid1 != null) {
-				}
 			}
 		}
 
