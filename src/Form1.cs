@@ -21,7 +21,7 @@ namespace oledb_access
 		//Form overrides dispose to clean up the component list.
 		protected override void Dispose(bool disposing) {
 			if (disposing) {
-				if (! (components == null)) {
+				if (components != null) {
 					components.Dispose();
 				}
 			}
