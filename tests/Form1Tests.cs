@@ -3,11 +3,21 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
+using Xunit.Runner.InProc.SystemConsole;
 
 namespace oledb_access
 {
 	public class Form1Tests
 	{
+		// xunit's own entry point, less the check that it leaves on the thread pool as the tests end:
+		// Mono can abort that check inside a class initializer as the process exits, and then crashes.
+		public static int Main(string[] args)
+		{
+			using (var objRunner = new ConsoleRunner(args)) {
+				return objRunner.EntryPoint().GetAwaiter().GetResult();
+			}
+		}
+
 		// Runs Form1.Main, hands its window to the job once the message loop runs, then closes it.
 		private static void RunMain(Action<Form> job)
 		{
